@@ -262,10 +262,10 @@ namespace FEMSolid
 
         }
         /// <summary>
-        /// This hides rather than overrides the base ShapeFunctions, so calls through an
-        /// Interpolation reference use the NaN version.
+        /// Overrides the base ShapeFunctions, so the inherited InterpolateValue uses these
+        /// Lagrange shape functions.
         /// </summary>
-        public double[] ShapeFunctions(double XIso)
+        public override double[] ShapeFunctions(double XIso)
         {
             return ShapeFunctions(XIso, this.NNodes);
         }
