@@ -9,13 +9,19 @@ namespace LinearAlgebra
     public class Matrix
     {
         public double[,] Values;
-        public int Rows;
-        public int Columns;
+
+        public int Rows
+        {
+            get { return Values.GetLength(0); }
+        }
+
+        public int Columns
+        {
+            get { return Values.GetLength(1); }
+        }
 
         public Matrix(int NRows, int NColumns)
         {
-            Rows = NRows;
-            Columns = NColumns;
             Values = new double[NRows, NColumns];
         }
 
