@@ -229,6 +229,7 @@ namespace FEMSolid
         }
     }
 
+    [Serializable]
     public class InterpolationLineNNode : InterpolationLine
     {
         public int n;
@@ -310,6 +311,18 @@ namespace FEMSolid
             // Also hides the base method; the analytic derivative here is used instead of the
             // numerical one.
             return DevNDevXIsoN(XIso, this.NNodes);
+        }
+        public override double[,] DevNDevXIso(double[] XIso)
+        {
+            // Overrides the base NaN version, so the inherited InterpolateDerivativesOfValue uses
+            // the analytic derivatives.
+            double[] dN = DevNDevXIsoN(XIso[0], this.NNodes);
+            double[,] dNdXIso = new double[this.NNodes, 1];
+            for (int a = 0; a < this.NNodes; a++)
+            {
+                dNdXIso[a, 0] = dN[a];
+            }
+            return dNdXIso;
         }
         public double[] DevNDevXIsoN(double XIso, int NumberOfNodes)
         {

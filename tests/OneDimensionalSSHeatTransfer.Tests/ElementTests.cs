@@ -1,3 +1,5 @@
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using FEMSolid;
 using LinearAlgebra;
 using Xunit;
@@ -83,6 +85,20 @@ namespace OneDimensionalSSHeatTransfer.Tests
             E.ElementNodes[1].T = 30;
             Assert.Equal(25.0, E.InterpolateValue(0.5), 12);
             Assert.Equal(15.0, E.InterpolateValue(new double[] { 10, 30 }, -0.5), 12);
+        }
+
+        [Fact]
+        public void ElementWithItsInterpolatorSerializes()
+        {
+            OneDSteadyStateHeatTransferElement E = Linear(Node(2, 0), Node(6, 1), 2, 3, 2);
+            BinaryFormatter Formatter = new BinaryFormatter();
+            using (MemoryStream Stream = new MemoryStream())
+            {
+                Formatter.Serialize(Stream, E);
+                Stream.Position = 0;
+                OneDSteadyStateHeatTransferElement Copy = (OneDSteadyStateHeatTransferElement)Formatter.Deserialize(Stream);
+                Assert.Equal(E.ElementLoadVector(), Copy.ElementLoadVector());
+            }
         }
 
         [Fact]

@@ -38,10 +38,12 @@ namespace OneDimensionalSSHeatTransfer.Tests
         }
 
         [Fact]
-        public void InterpolateValueOfEachKindOfNodalValue()
+        public void InterpolateValueAndDerivativeOfEachKindOfNodalValue()
         {
             InterpolationLineNNode I = new InterpolationLineNNode(3);
             Assert.Equal(28.75, I.InterpolateValue(new double[] { 10, 20, 40 }, 0.5), 12);
+            // T = 20 + 15x + 5x^2, so dT/dx = 20 at x = 0.5.
+            Assert.Equal(20.0, I.InterpolateDerivativesOfValue(new double[] { 10, 20, 40 }, new double[] { 0.5 })[0], 12);
             double[] V = I.InterpolateValue(new double[][] { new double[] { 10, 1 }, new double[] { 20, 1 }, new double[] { 40, 1 } }, 0.5);
             Assert.Equal(28.75, V[0], 12);
             Assert.Equal(1.0, V[1], 12);
@@ -50,6 +52,7 @@ namespace OneDimensionalSSHeatTransfer.Tests
             M[1].Values[0, 0] = 20;
             M[2].Values[0, 0] = 40;
             Assert.Equal(28.75, I.InterpolateValue(M, 0.5).Values[0, 0], 12);
+            Assert.Equal(20.0, I.InterpolateDerivativesOfValue(M, new double[] { 0.5 })[0].Values[0, 0], 12);
         }
     }
 }
