@@ -139,14 +139,14 @@ namespace FEMSolid
 
         private void InitializeIntegrationPointsAndWeights()
         {
-            GaussianLineIntegration QuadratureLine;
+            GaussianLineIntegration GaussianRule;
             double[] X;
-            QuadratureLine = new GaussianLineIntegration(l);
+            GaussianRule = new GaussianLineIntegration(l);
             // The weights array is taken by reference from the rule object. The points are copied
             // element by element into a new array.
-            IntegrationWeights = QuadratureLine.IntegrationWeights;
+            IntegrationWeights = GaussianRule.IntegrationWeights;
             IntegrationPoints = new double[l];
-            X = QuadratureLine.IsoIntegrationPoints;
+            X = GaussianRule.IsoIntegrationPoints;
 
             for (int i = 0; i < l; ++i)
             {
@@ -162,12 +162,12 @@ namespace FEMSolid
         {
             l = NoPoints;
             double result = 0.0;
-            GaussianLineIntegration QuadratureLine;
+            GaussianLineIntegration GaussianRule;
             double[] W;
             double[] X;
-            QuadratureLine = new GaussianLineIntegration(NoPoints);
-            W = QuadratureLine.IntegrationWeights;
-            X = QuadratureLine.IsoIntegrationPoints;
+            GaussianRule = new GaussianLineIntegration(NoPoints);
+            W = GaussianRule.IntegrationWeights;
+            X = GaussianRule.IsoIntegrationPoints;
             for (int i = 0; i < NoPoints; i++)
             {
                 result += W[i] * Func(X[i]);
@@ -185,12 +185,12 @@ namespace FEMSolid
         {
             l = NoPoints;
             Matrix result;
-            GaussianLineIntegration QuadratureLine;
+            GaussianLineIntegration GaussianRule;
             double[] W;
             double[] X;
-            QuadratureLine = new GaussianLineIntegration(NoPoints);
-            W = QuadratureLine.IntegrationWeights;
-            X = QuadratureLine.IsoIntegrationPoints;
+            GaussianRule = new GaussianLineIntegration(NoPoints);
+            W = GaussianRule.IntegrationWeights;
+            X = GaussianRule.IsoIntegrationPoints;
             result = W[0] * Func(X[0]);
             for (int i = 1; i < NoPoints; i++)
             {
